@@ -27,9 +27,10 @@ namespace MatrixMaker
 		/// </summary>
 		public void ReadFanInFiles(String fanInFileName)
 		{
+			StreamReader inp = null;
 			try
 			{
-				StreamReader inp = new StreamReader(fanInFileName);
+				inp = new StreamReader(fanInFileName);
 				String line;
 				int index = 0;
 
@@ -95,6 +96,10 @@ namespace MatrixMaker
 			}
 			catch(Exception e)
 			{
+				if(inp != null)
+				{
+					inp.Close();
+				}
 				MessageBox.Show(e.ToString(),"ReadFanInFiles");
 			}
 
@@ -103,9 +108,10 @@ namespace MatrixMaker
 
 		public void ReadFanOutFiles(String fanOutFileName)
 		{
+			StreamReader inp = null;
 			try
 			{
-				StreamReader inp = new StreamReader(fanOutFileName);
+				inp = new StreamReader(fanOutFileName);
 				String line;
 				int index = 0;
 
@@ -156,6 +162,10 @@ namespace MatrixMaker
 			}
 			catch(Exception e)
 			{
+				if(inp != null)
+				{
+					inp.Close();
+				}
 				MessageBox.Show(e.ToString(),"ReadFanOutFiles");
 			}
 

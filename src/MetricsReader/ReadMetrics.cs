@@ -28,9 +28,10 @@ namespace MetricsReader
 		/// </summary>
 		public Hashtable readMetricFile(String metricFileName)
 		{
+			StreamReader inp = null;
 			try
 			{
-				StreamReader inp = new StreamReader(metricFileName);
+				inp = new StreamReader(metricFileName);
 				String line;
 
 				int index=0;
@@ -90,6 +91,10 @@ namespace MetricsReader
 			}
 			catch(Exception e)
 			{
+				if(inp != null)
+				{
+					inp.Close();
+				}
 				MessageBox.Show(e.ToString());
 			}
 			return metricInfoHT;
