@@ -49,7 +49,7 @@ namespace ReusabilityIndexCalc
 
 				// Fan tables are keyed by names exactly as written in the fan files. The lookup
 				// uses mInfo.FileName with its original case, not the lower-cased key.
-				Hashtable computerInfoHT = readFiles.FilesHash;
+				Hashtable fanInOutInfoHT = readFiles.FilesHash;
 
 
 				foreach (DictionaryEntry kvp in mHash)
@@ -59,7 +59,7 @@ namespace ReusabilityIndexCalc
 
 					if(key == ""){ continue;}
 
-					calculateReusability(mInfo,computerInfoHT);
+					calculateReusability(mInfo,fanInOutInfoHT);
 
 					form.statusBar(mInfo.FileName);
 
