@@ -141,7 +141,7 @@ namespace ReusabilityIndexCalc
 				if(file1.Name == (String)kvp.Key)
 				{ continue;} // skip self item
 
-				if(htVisited.ContainsKey((String)kvp.Key))
+				if(htVisited.ContainsKey(kvp.Key))
 				{
 					continue; // skip this iteration if 'this file' is already visited
 				}
